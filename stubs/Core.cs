@@ -34,9 +34,6 @@ namespace ArtOfTest.WebAii.Core
             ActiveBrowser = new Browser(_driver);
         }
 
-        /// <summary>
-        /// Quits the browser.
-        /// </summary>
         public void Dispose()
         {
             _driver?.Quit();
@@ -111,15 +108,8 @@ namespace ArtOfTest.WebAii.Core
 
         private static string Value(IWebElement element, string name)
         {
-            switch (name)
-            {
-                case "tagname":
-                    return element.TagName;
-                case "TextContent":
-                    return element.GetDomProperty("textContent");
-                default:
-                    return element.GetDomAttribute(name);
-            }
+            return name == "tagname" ? element.TagName
+                : name == "TextContent" ? element.GetDomProperty("textContent") : element.GetDomAttribute(name);
         }
 
         private T First<T>(Func<IWebElement, bool> match) where T : HtmlControl, new()
