@@ -71,7 +71,8 @@ namespace ArtOfTest.WebAii.Design.Execution
         /// </summary>
         public static void Run(Assembly assembly, string testFile, IReadOnlyDictionary<string, string> data, TextWriter log)
         {
-            Type type = assembly.GetTypes().Single(t => t.Name == Path.GetFileNameWithoutExtension(testFile));
+            string name = Path.GetFileNameWithoutExtension(testFile);
+            Type type = assembly.GetTypes().Single(t => t.Name == name);
             BaseWebAiiTest test = (BaseWebAiiTest)Activator.CreateInstance(type);
             test.Data = data;
             test.Log = log;
