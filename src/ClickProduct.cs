@@ -40,13 +40,13 @@ namespace TestProjectForTelerik_BigReport
         {
             // The "Product" column holds the visible link text; ToString on a missing column value
             // will throw before the lookup.
-            string preparedQuery = Data["Product"].ToString();
+            string product = Data["Product"].ToString();
             // Matches the anchor by its content, so the data text must match the link as shown on
             // the page.
-            HtmlAnchor clickProductItem = ActiveBrowser.Find.ByContent<HtmlAnchor>(preparedQuery);
+            HtmlAnchor productLink = ActiveBrowser.Find.ByContent<HtmlAnchor>(product);
             // validate the 'not null' condition. Fail the test if the condition is not met
-            Assert.IsNotNull(@clickProductItem, string.Format("Link for {0} is not found", preparedQuery));
-            clickProductItem.Click();
+            Assert.IsNotNull(productLink, string.Format("Link for {0} is not found", product));
+            productLink.Click();
             // Waits up to 10000 ms for pending AJAX calls so later steps see the settled page.
             ActiveBrowser.WaitForAjax(10000);
         }
